@@ -144,8 +144,10 @@ namespace UnityEngine {
             doomed.Clear();
             string cameras = string.Join(", ", scene.Where(go => go.active).SelectMany(go => go.components)
                 .OfType<Camera>().Where(camera => camera.enabled).Select(camera => camera.name));
-            if (cameras != shown)
-                Console.WriteLine(Invariant($"{Time.time:F2} s: cameras {shown = cameras}"));
+            if (cameras != shown) {
+                shown = cameras;
+                Console.WriteLine(Invariant($"{Time.time:F2} s: cameras {cameras}"));
+            }
         }
 
         internal static void Call(Component component, string method, object value) {
