@@ -74,9 +74,11 @@ public static class Program {
         swimmer1 = Add<WaterRespawnScript>("swimmer1");
         swimmer1.target = swimmer1.gameObject.AddComponent<Collider>();
         swimmer1.splashSound = new AudioClip { name = "splash" };
+        swimmer1.transform.position = new Vector3(1, 0, 0);
         swimmer2 = Add<waterBehaviorScript2>("swimmer2");
         swimmer2.target = swimmer2.gameObject.AddComponent<Collider>();
         swimmer2.splashSound = swimmer1.splashSound;
+        swimmer2.transform.position = new Vector3(2, 0, 0);
 
         new GameObject("empty").AddComponent<EmptyScript>();
     }
@@ -89,8 +91,6 @@ public static class Program {
 
     static void Main() {
         Build();
-        swimmer1.transform.position = new Vector3(1, 0, 0);
-        swimmer2.transform.position = new Vector3(2, 0, 0);
         for (int frame = 1; frame <= 1800; frame++) {
             Engine.Frame(1f / 30);
             if (frame == 600) {
