@@ -69,7 +69,7 @@ public class CameraSequence : MonoBehaviour {
 		    // a wolf
 		    cameraSky1.enabled = false;
 		    cameraWolf1.enabled = true;
-		    // Half-nested: the werewolf appears one second after the wolf camera takes over.
+		    // The werewolf appears one second after the wolf camera takes over.
 		    if (Time.time > 34)
 			    werewolf.active = true;
 	    }
@@ -78,7 +78,7 @@ public class CameraSequence : MonoBehaviour {
 		    cameraWolf1.enabled = false;
 		    cameraMoon1.enabled = true;
 	    }
-	    // Goes back to the opening scene camera, which blocks after 5 seconds keep disabling and
+	    // Goes back to the opening scene camera, which the blocks after 5 seconds keep disabling and
 	    // this block keeps enabling.
 	    if (Time.time > 43) {
 		    // a first
