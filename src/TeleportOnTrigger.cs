@@ -29,7 +29,7 @@ public class TeleportOnTrigger : MonoBehaviour {
 	    // ground.
 	    toActivate.position = new Vector3(toActivate.position.x, target.gameObject.transform.position.y+1, toActivate.position.z);
 
-	    // The activated object takes over the target's facing before the target's sound plays.
+	    // The activated object takes over the target's facing before the magic sound plays.
 	    toActivate.localRotation = target.gameObject.transform.localRotation;
 
 	    AudioSource.PlayClipAtPoint(magicSound, transform.position);
